@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Drop : MonoBehaviour {
+
+	public void DropApp() {
+		Debug.Log ("Dropped");
+	}
+}
