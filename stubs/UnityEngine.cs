@@ -80,6 +80,7 @@ public static class Player {
 
 	public static void NewScene () {
 		objects.Clear ();
+		started.Clear ();
 		quit = false;
 	}
 
